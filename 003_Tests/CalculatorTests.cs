@@ -14,8 +14,8 @@ namespace Tests
     {
         public CalculatorTests()
         {
-            // Stejně jako Main: Connect čte čísla s tečkou.
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            // Česká kultura s desetinnou čárkou, na kterou kalkulačka míří.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
         }
 
         [Theory]

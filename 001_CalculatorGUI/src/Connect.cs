@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using MathLibrary;
 
 namespace CalculatorGUI
@@ -28,12 +29,12 @@ namespace CalculatorGUI
                 // Factorial has only one operand, so modificator stays 0.
                 if (operators == '!')
                 {
-                    number = Convert.ToDouble(num1);
+                    number = Convert.ToDouble(num1, CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    number = Convert.ToDouble(num1);
-                    modificator = Convert.ToDouble(num2);
+                    number = Convert.ToDouble(num1, CultureInfo.InvariantCulture);
+                    modificator = Convert.ToDouble(num2, CultureInfo.InvariantCulture);
                 }
 
                 // Provedení operace.

@@ -1,6 +1,4 @@
 using System;
-using System.Globalization;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CalculatorGUI
@@ -11,12 +9,11 @@ namespace CalculatorGUI
     public static class Program
     {
         /// <summary>
-        /// Nastaví invariantní kulturu (Connect čte čísla s tečkou) a otevře hlavní okno.
+        /// Otevře hlavní okno.
         /// </summary>
         [STAThread]
         public static void Main()
         {
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             Application.Run(new MainForm());
         }
     }
