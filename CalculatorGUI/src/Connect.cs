@@ -65,7 +65,7 @@ namespace CalculatorGUI
         private static void ExtractNumbersAndOperator(string line, char operators, ref string num1, ref string num2)
         {
             // Brackets are stripped so that a bracketed negative result, as produced by
-            // IsNegative, can be parsed again as an ordinary signed number.
+            // BracketNegative, can be parsed again as an ordinary signed number.
             line = line.Replace("(", "").Replace(")", "");
             // Commas become dots before parsing; PerformOperation turns dots back into commas for
             // the display.
@@ -117,7 +117,7 @@ namespace CalculatorGUI
             return result;
         }
 
-        private static string IsNegative(string result)
+        private static string BracketNegative(string result)
         {
             // Only the first character is checked, so a "-" anywhere else in the text is left
             // unbracketed.
@@ -186,7 +186,7 @@ namespace CalculatorGUI
             result = result.Replace('.', ',');
             // Negative results are wrapped in brackets so that ExtractNumbersAndOperator can later
             // tell the sign apart from a minus operator.
-            result = IsNegative(result);
+            result = BracketNegative(result);
             
             return result;
         }
